@@ -1,0 +1,221 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.SceneManagement;
+/// <summary>
+/// Trigger on a traffic car that awards a pass bonus when a player car enters it fast enough. Score
+/// and pass count are kept in PlayerPrefs so other scripts can read them.
+/// </summary>
+public class CollistionWithCars : MonoBehaviour
+{
+	int score;
+	RCCCarControllerV2 CarSpeed;
+	GameObject car;
+	public GameObject bonusPrefab;
+	// Use this for initialization
+	void Start ()
+	{
+		// The player car is looked up one second after Start, so CarSpeed stays null until then.
+		StartCoroutine( GetCarName ());
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		
+	}
+	/// <summary>
+	/// Only the eleven player car names below count, and every other collider is ignored. The
+	/// blocks are identical except for the name.
+	/// </summary>
+	void OnTriggerEnter (Collider hitInfo) {
+		if (hitInfo.name == "Car01" ) {
+
+			// Speed must be strictly above 90, so exactly 90 earns nothing.
+			if (CarSpeed.speed>90) {
+				
+				// The spawned copy replaces the prefab reference in this field, so StopShwoing
+				// destroys this copy.
+				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing ());
+				// Each qualifying pass adds 20 points and 1 to the counter. For example, three
+				// passes give 60 and 3. GameControllerScriptforinfinit resets both keys in Awake.
+				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
+				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
+				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
+			} else {
+				Debug.Log ("Not enogh speed!");
+			}
+		}
+		if (hitInfo.name == "car02" ) {
+			
+			if (CarSpeed.speed>90) {
+				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing ());
+				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
+				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
+				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
+			} else {
+				Debug.Log ("Not enogh speed!");
+			}
+		}
+		if (hitInfo.name == "car03" ) {
+			
+			if (CarSpeed.speed>90) {
+				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing ());
+				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
+				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
+				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
+			} else {
+				Debug.Log ("Not enogh speed!");
+			}
+		}
+		if (hitInfo.name == "car04" ) {
+			
+			if (CarSpeed.speed>90) {
+				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing ());
+				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
+				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
+				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
+			} else {
+				Debug.Log ("Not enogh speed!");
+			}
+		}
+		if (hitInfo.name == "car05" ) {
+			
+			if (CarSpeed.speed>90) {
+				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing ());
+				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
+				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
+				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
+			} else {
+				Debug.Log ("Not enogh speed!");
+			}
+		}
+		if (hitInfo.name == "car06" ) {
+			
+			if (CarSpeed.speed>90) {
+				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing ());
+				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
+				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
+				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
+			} else {
+				Debug.Log ("Not enogh speed!");
+			}
+		}
+
+		if (hitInfo.name == "car07" ) {
+			
+			if (CarSpeed.speed>90) {
+				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing ());
+				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
+				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
+				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
+			} else {
+				Debug.Log ("Not enogh speed!");
+			}
+		}
+		if (hitInfo.name == "car08" ) {
+			
+			if (CarSpeed.speed>90) {
+				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing ());
+				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
+				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
+				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
+			} else {
+				Debug.Log ("Not enogh speed!");
+			}
+		}
+		if (hitInfo.name == "car09" ) {
+			
+			if (CarSpeed.speed>90) {
+				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing ());
+				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
+				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
+				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
+			} else {
+				Debug.Log ("Not enogh speed!");
+			}
+		}
+
+		if (hitInfo.name == "car10" ) {
+			
+			if (CarSpeed.speed>90) {
+				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing ());
+				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
+				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
+				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
+			} else {
+				Debug.Log ("Not enogh speed!");
+			}
+		}
+		if (hitInfo.name == "car11" ) {
+			
+			if (CarSpeed.speed>90) {
+				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing ());
+				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
+				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
+				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
+			} else {
+				Debug.Log ("Not enogh speed!");
+			}
+		}
+
+	}
+	/// <summary>
+	/// Maps "Saved Car" 0..10 to Car01, car02 .. car11, and the first name is capitalized
+	/// differently. Any other value leaves CarSpeed null.
+	/// </summary>
+	IEnumerator GetCarName(){
+		yield return new WaitForSeconds (1.0f);
+		if (PlayerPrefs.GetInt("Saved Car") == 0 ) {
+			car = GameObject.Find ("Car01");
+			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+		}  if (PlayerPrefs.GetInt("Saved Car") == 1 ) {
+			car = GameObject.Find ("car02");
+			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+		} if (PlayerPrefs.GetInt("Saved Car") == 2 ) {
+			car = GameObject.Find ("car03");
+			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+		}if (PlayerPrefs.GetInt("Saved Car") == 3 ) {
+			car = GameObject.Find ("car04");
+			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+		}if (PlayerPrefs.GetInt("Saved Car") == 4 ) {
+			car = GameObject.Find ("car05");
+			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+		}if (PlayerPrefs.GetInt("Saved Car") == 5 ) {
+			car = GameObject.Find ("car06");
+			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+		}if (PlayerPrefs.GetInt("Saved Car") == 6 ) {
+			car = GameObject.Find ("car07");
+			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+		}if (PlayerPrefs.GetInt("Saved Car") == 7 ) {
+			car = GameObject.Find ("car08");
+			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+		}if (PlayerPrefs.GetInt("Saved Car") == 8 ) {
+			car = GameObject.Find ("car09");
+			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+		}if (PlayerPrefs.GetInt("Saved Car") == 9 ) {
+			car = GameObject.Find ("car10");
+			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+		}if (PlayerPrefs.GetInt("Saved Car") == 10 ) {
+			car = GameObject.Find ("car11");
+			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+		}
+	}
+	/// <summary>
+	/// Waits one second, then destroys whatever bonusPrefab refers to at that moment.
+	/// </summary>
+	IEnumerator StopShwoing () {
+			yield return new WaitForSeconds(1.0f);
+		Destroy (bonusPrefab.gameObject);
+		}
+}
