@@ -629,6 +629,15 @@ public class RCCCarCamera:MonoBehaviour {
 
             Rect rect = new Rect(0.01f * Screen.width, 0.01f * Screen.height, 0.07f * Screen.width, 0.09f * Screen.height);
             Rect rect2 = new Rect(0.01f * Screen.width, 0.2f * Screen.height, 0.08f * Screen.width, 0.12f * Screen.height);
+            if (GUI.Button(rect, pause_Button))
+            {
+                pauseMenuHider = 1;
+                PlayerPrefs.SetInt("GUIHider", 2);
+                foreach (GameObject player in objects)
+                {
+                    player.GetComponent<RCCCarControllerV2>().canControl = false;
+                }
+            }
             if (PlayerPrefs.GetInt("ModeLevel") == 1)
             {
                 if (GUI.Button(rect2, reset_Button))
