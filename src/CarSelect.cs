@@ -919,7 +919,7 @@ public class CarSelect : MonoBehaviour
 		}
 		if(savedCar == 9)
 		{
-			PlayerPrefs.SetInt("Car010",1);
+			PlayerPrefs.SetInt("Car10",1);
 		}
 		if(savedCar == 10)
 		{

@@ -92,7 +92,7 @@ public class PlaneScript : MonoBehaviour {
             arrowAnimation.SetActive(true);
             StartCoroutine(DelayForReset());
         }
-        if (col.gameObject.name == "car010")
+        if (col.gameObject.name == "car10")
         {
             PlaneScript.collision_with_plane = 1;
             print("Collided");

@@ -417,9 +417,7 @@ public class RCCCarCamera:MonoBehaviour {
 			DestroyCar07.GetComponent<RCCCarControllerV2>().canControl = false;
 			DestroyCar08.GetComponent<RCCCarControllerV2>().canControl = false;
 			DestroyCar09.GetComponent<RCCCarControllerV2>().canControl = false;
-			// In this branch car10 keeps canControl true even though its object is deactivated
-			// below.
-			DestroyCar10.GetComponent<RCCCarControllerV2>().canControl = true;
+			DestroyCar10.GetComponent<RCCCarControllerV2>().canControl = false;
 			DestroyCar11.GetComponent<RCCCarControllerV2>().canControl = true;
 			DestroyCar01.SetActive(false);
 			DestroyCar02.SetActive(false);

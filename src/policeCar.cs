@@ -156,7 +156,7 @@ public class policeCar : MonoBehaviour {
                 PlayerPrefs.SetInt("CameraSeen", 1);
             }
         }
-        if (col.gameObject.name == "car010")
+        if (col.gameObject.name == "car10")
         {
             Instantiate(explosionEffect, transform.position, transform.rotation);
             Bonus.SetActive(true);
