@@ -50,7 +50,7 @@ namespace UnityEngine
 		internal static float pointerY;
 
 		/// <summary>Game time of one frame, in seconds.</summary>
-		public static float Step = 0.02f;
+		internal const float Step = 0.02f;
 		public static readonly List<Drawing> Drawn = new List<Drawing>();
 		public static readonly List<string> LoadedScenes = new List<string>();
 		public static readonly List<string> OpenedUrls = new List<string>();
