@@ -18,11 +18,6 @@ public class EndlessTests : EngineTest
 		return traffic;
 	}
 
-	static void Hit(GameObject target, GameObject other)
-	{
-		EngineHost.Collide(target, other, new Vector3(1, 2, 3), Vector3.up);
-	}
-
 	[Fact]
 	public void Endless_run_resets_its_figures_and_ends_three_seconds_after_game_over()
 	{

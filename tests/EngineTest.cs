@@ -121,6 +121,12 @@ public abstract class EngineTest
 			script.GetType().GetField(prefix + (i + 1).ToString("00") + suffix).SetValue(script, value(i));
 	}
 
+	/// <summary>A collision with one contact at (1, 2, 3), its normal upwards.</summary>
+	protected static void Hit(GameObject target, GameObject other)
+	{
+		EngineHost.Collide(target, other, new Vector3(1, 2, 3), Vector3.up);
+	}
+
 	protected static void Drive(GameObject car, float kmh)
 	{
 		car.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, kmh / 3.6f);

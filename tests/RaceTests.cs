@@ -75,11 +75,6 @@ public class RaceTests : EngineTest
 		return police;
 	}
 
-	static void Hit(GameObject target, GameObject other)
-	{
-		EngineHost.Collide(target, other, other.transform.position, Vector3.up);
-	}
-
 	[Fact]
 	public void Race_start_flies_by_counts_down_and_lets_the_opponents_drive()
 	{
