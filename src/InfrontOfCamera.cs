@@ -11,7 +11,7 @@ public class InfrontOfCamera : MonoBehaviour {
 	void OnBecameVisible(){
 		gameObject.SetActive (true);
 	}
-	void OnBecameInvisble (){
+	void OnBecameInvisible (){
 		gameObject.SetActive (false);
 	}
 }

@@ -40,8 +40,10 @@ public class SettingsScript : MonoBehaviour {
 			SettingsName = "HIGH";
 		} else if (PlayerPrefs.GetInt ("QualityS") == 1) {
 			SettingsName = "MEDIUM";
+			quality = 1;
 		} else if (PlayerPrefs.GetInt ("QualityS") == 2) {
 			SettingsName = "LOW";
+			quality = 2;
 		}
 		print ("Quality : "+PlayerPrefs.GetInt ("QualityS"));
 

@@ -231,25 +231,25 @@ public class MenuTests : EngineTest
 	public void Settings_show_the_stored_choices_and_change_them()
 	{
 		PlayerPrefs.SetInt("TiltOn", 1);
-		PlayerPrefs.SetInt("QualityS", 1);
+		PlayerPrefs.SetInt("QualityS", 2);
 		PlayerPrefs.SetInt("SoundEffectOff", 1);
 		Settings();
-		Assert.Equal(new[] { "TILT", "MEDIUM", "OFF", "ON", "ON" }, Labels());
+		Assert.Equal(new[] { "TILT", "LOW", "OFF", "ON", "ON" }, Labels());
 
 		Press("control >");
 		Assert.Equal(0, PlayerPrefs.GetInt("TiltOn"));
-		Press("quality >");
+		Press("quality <");
+		Assert.Equal(1, PlayerPrefs.GetInt("QualityS"));
+		Assert.Equal(QualityLevel.Beautiful, QualitySettings.currentLevel);
 		Press("quality >");
 		Press("quality >");
 		Assert.Equal(2, PlayerPrefs.GetInt("QualityS"));
 		Assert.Equal(QualityLevel.Fast, QualitySettings.currentLevel);
-		Press("quality <");
-		Assert.Equal(QualityLevel.Beautiful, QualitySettings.currentLevel);
 		Press("effects <");
 		Press("engine >");
 		Press("game >");
 
-		Assert.Equal(new[] { "UI BUTTONS", "MEDIUM", "ON", "OFF", "OFF" }, Labels());
+		Assert.Equal(new[] { "UI BUTTONS", "LOW", "ON", "OFF", "OFF" }, Labels());
 		Assert.Equal(0, PlayerPrefs.GetInt("SoundEffectOff"));
 		Assert.Equal(1, PlayerPrefs.GetInt("EngineSoundOff"));
 		Assert.Equal(1, PlayerPrefs.GetInt("GameSoundOff"));

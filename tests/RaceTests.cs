@@ -610,7 +610,7 @@ public class RaceTests : EngineTest
 		Assert.Equal(7f, PlayerPrefs.GetFloat("DistanceTravlled"));
 
 		Assert.Contains("Collided", Output(() => EngineHost.Trigger(flare.gameObject, Add<Collider>("car01HeadLights"))));
-		EngineHost.Message(sign.gameObject, "OnBecameVisible");
-		Assert.True(sign.gameObject.activeSelf);
+		EngineHost.Message(sign.gameObject, "OnBecameInvisible");
+		Assert.False(sign.gameObject.activeSelf);
 	}
 }
