@@ -36,16 +36,14 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public bool freezeRotation;
-		bool sleeping;
 
+		/// <summary>No physics runs here, so sleep changes nothing.</summary>
 		public void Sleep()
 		{
-			sleeping = true;
 		}
 
 		public void WakeUp()
 		{
-			sleeping = false;
 		}
 	}
 
