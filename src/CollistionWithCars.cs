@@ -33,10 +33,9 @@ public class CollistionWithCars : MonoBehaviour
 			// Speed must be strictly above 90, so exactly 90 earns nothing.
 			if (CarSpeed.speed>90) {
 				
-				// The spawned copy replaces the prefab reference in this field, so StopShwoing
-				// destroys this copy.
-				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
-				StartCoroutine( StopShwoing ());
+				// StopShwoing destroys this copy; the prefab stays for the next pass.
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing (bonus));
 				// Each qualifying pass adds 20 points and 1 to the counter. For example, three
 				// passes give 60 and 3. GameControllerScriptforinfinit resets both keys in Awake.
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
@@ -49,8 +48,8 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car02" ) {
 			
 			if (CarSpeed.speed>90) {
-				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
-				StartCoroutine( StopShwoing ());
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -61,8 +60,8 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car03" ) {
 			
 			if (CarSpeed.speed>90) {
-				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
-				StartCoroutine( StopShwoing ());
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -73,8 +72,8 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car04" ) {
 			
 			if (CarSpeed.speed>90) {
-				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
-				StartCoroutine( StopShwoing ());
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -85,8 +84,8 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car05" ) {
 			
 			if (CarSpeed.speed>90) {
-				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
-				StartCoroutine( StopShwoing ());
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -97,8 +96,8 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car06" ) {
 			
 			if (CarSpeed.speed>90) {
-				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
-				StartCoroutine( StopShwoing ());
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -110,8 +109,8 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car07" ) {
 			
 			if (CarSpeed.speed>90) {
-				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
-				StartCoroutine( StopShwoing ());
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -122,8 +121,8 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car08" ) {
 			
 			if (CarSpeed.speed>90) {
-				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
-				StartCoroutine( StopShwoing ());
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -134,8 +133,8 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car09" ) {
 			
 			if (CarSpeed.speed>90) {
-				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
-				StartCoroutine( StopShwoing ());
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -147,8 +146,8 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car10" ) {
 			
 			if (CarSpeed.speed>90) {
-				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
-				StartCoroutine( StopShwoing ());
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -159,8 +158,8 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car11" ) {
 			
 			if (CarSpeed.speed>90) {
-				bonusPrefab=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
-				StartCoroutine( StopShwoing ());
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -212,10 +211,10 @@ public class CollistionWithCars : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Waits one second, then destroys whatever bonusPrefab refers to at that moment.
+	/// Waits one second, then destroys the bonus copy that it was given.
 	/// </summary>
-	IEnumerator StopShwoing () {
+	IEnumerator StopShwoing (GameObject bonus) {
 			yield return new WaitForSeconds(1.0f);
-		Destroy (bonusPrefab.gameObject);
+		Destroy (bonus.gameObject);
 		}
 }

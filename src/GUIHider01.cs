@@ -19,6 +19,7 @@ public class GUIHider01 : MonoBehaviour {
 	public GameObject LevelFailed;
 	public GameObject LoadingBar;
 	GameObject[] objects;
+	bool gameOverLoading;
 	public Camera mainCamera;
 	public static int LevelConditionScreen = 0;
 
@@ -43,7 +44,7 @@ public class GUIHider01 : MonoBehaviour {
 			miniMap.SetActive(false);
 			LevelCompleted.SetActive(true);
 			LevelFailed.SetActive(false);
-			StartCoroutine (GameOverScreenLoad());
+			if (!gameOverLoading) StartCoroutine (GameOverScreenLoad());
 		}
 
 		// For LevelFailed Position Management
@@ -54,7 +55,7 @@ public class GUIHider01 : MonoBehaviour {
 			miniMap.SetActive(false);
 			LevelCompleted.SetActive(false);
 			LevelFailed.SetActive(true);
-			StartCoroutine (GameOverScreenLoad());
+			if (!gameOverLoading) StartCoroutine (GameOverScreenLoad());
 		}
 
 		// For Pause Menu Position Management
@@ -83,6 +84,7 @@ public class GUIHider01 : MonoBehaviour {
 	/// objects must carry RCCCarControllerV2 or GetComponent returns null here.
 	/// </summary>
 	IEnumerator GameOverScreenLoad () {
+	gameOverLoading = true;
 	 foreach (GameObject controller in  objects) {
 		controller.GetComponent<RCCCarControllerV2>().canControl = false;
        }

@@ -13,11 +13,12 @@ public class Rb01 : MonoBehaviour, IPointerDownHandler,IPointerUpHandler{
 		pressing = false;
 	}
 	/// <summary>
-	/// The store page opens on every frame the pointer is held, not once per press.
+	/// The store page opens once per press, on the first frame the pointer is held.
 	/// </summary>
 	void Update(){
 		if (pressing) {
 			Application.OpenURL ("market://details?id=com.example.racingguide"); 
+			pressing = false;
 		}
 	}
 }

@@ -83,6 +83,20 @@ public class EndlessTests : EngineTest
 		Assert.Contains("Not enogh speed!", Output(() => EngineHost.Trigger(slow.gameObject, car.GetComponent<Collider>())));
 		Assert.Equal(20, PlayerPrefs.GetInt("InfinitScore"));
 		Assert.Null(GameObject.Find("Bonus(Clone)"));
+
+		// Two more fast passes half a second apart: each shows its own copy of the bonus for a second.
+		Drive(car, 91);
+		EngineHost.Trigger(fast.gameObject, car.GetComponent<Collider>());
+		GameObject first = GameObject.Find("Bonus(Clone)");
+		Assert.NotNull(first);
+		EngineHost.RunSeconds(0.5f);
+		EngineHost.Trigger(fast.gameObject, car.GetComponent<Collider>());
+		EngineHost.RunSeconds(0.5f);
+		Assert.False(first);
+		Assert.NotNull(GameObject.Find("Bonus(Clone)"));
+		EngineHost.RunSeconds(0.5f);
+		Assert.Null(GameObject.Find("Bonus(Clone)"));
+		Assert.Equal(60, PlayerPrefs.GetInt("InfinitScore"));
 	}
 
 	[Fact]

@@ -187,7 +187,7 @@ public class MenuTests : EngineTest
 		garage.RateThisGame();
 		garage.Multiplayer();
 		EngineHost.PointerDown(guide.gameObject);
-		EngineHost.Frame();
+		EngineHost.Frames(3);
 		EngineHost.PointerUp(guide.gameObject);
 		EngineHost.Frame();
 		Assert.Equal(3, EngineHost.OpenedUrls.Distinct().Count());
