@@ -34,7 +34,7 @@ public class CollistionWithCars : MonoBehaviour
 			if (CarSpeed.speed>90) {
 				
 				// StopShwoing destroys this copy; the prefab stays for the next pass.
-				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
 				StartCoroutine( StopShwoing (bonus));
 				// Each qualifying pass adds 20 points and 1 to the counter. For example, three
 				// passes give 60 and 3. GameControllerScriptforinfinit resets both keys in Awake.
@@ -48,7 +48,7 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car02" ) {
 			
 			if (CarSpeed.speed>90) {
-				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
 				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
@@ -60,7 +60,7 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car03" ) {
 			
 			if (CarSpeed.speed>90) {
-				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
 				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
@@ -72,7 +72,7 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car04" ) {
 			
 			if (CarSpeed.speed>90) {
-				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
 				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
@@ -84,7 +84,7 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car05" ) {
 			
 			if (CarSpeed.speed>90) {
-				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
 				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
@@ -96,7 +96,7 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car06" ) {
 			
 			if (CarSpeed.speed>90) {
-				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
 				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
@@ -109,7 +109,7 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car07" ) {
 			
 			if (CarSpeed.speed>90) {
-				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
 				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
@@ -121,7 +121,7 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car08" ) {
 			
 			if (CarSpeed.speed>90) {
-				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
 				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
@@ -133,7 +133,7 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car09" ) {
 			
 			if (CarSpeed.speed>90) {
-				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
 				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
@@ -146,7 +146,7 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car10" ) {
 			
 			if (CarSpeed.speed>90) {
-				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
 				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
@@ -158,7 +158,7 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "car11" ) {
 			
 			if (CarSpeed.speed>90) {
-				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation) as GameObject;
+				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
 				StartCoroutine( StopShwoing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
@@ -215,6 +215,6 @@ public class CollistionWithCars : MonoBehaviour
 	/// </summary>
 	IEnumerator StopShwoing (GameObject bonus) {
 			yield return new WaitForSeconds(1.0f);
-		Destroy (bonus.gameObject);
+		Destroy (bonus);
 		}
 }
