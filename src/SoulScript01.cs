@@ -64,9 +64,9 @@ public class SoulScript01 : MonoBehaviour {
 		
         // Labels are drawn only while driving; pause and game over hide them.
         if(PlayerPrefs.GetInt("GUIHider")==0){
-			GUI.Label(new Rect(Lapsno), "Laps : "+""+"0"+"/"+"1");
-			GUI.Label(new Rect(timehandler), "Times Left: ");
-			GUI.Label(new Rect(timeLeftS), niceTime);
+			GUI.Label(Lapsno, "Laps : 0/1");
+			GUI.Label(timehandler, "Times Left: ");
+			GUI.Label(timeLeftS, niceTime);
 		}
 		
     }

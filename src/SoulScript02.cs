@@ -73,9 +73,9 @@ public class SoulScript02 : MonoBehaviour {
 		// The HUD is drawn only while GUIHider is 0, so any script that sets it to 1 hides the
 		// laps and timer.
 		if (PlayerPrefs.GetInt ("GUIHider") == 0) {
-			GUI.Label (new Rect (rectLabel01), "Laps : " + PlayerPrefs.GetInt ("FinishedLap").ToString () + "/" + PlayerPrefs.GetInt ("TotalLap").ToString ());
-			GUI.Label (new Rect (rectLabel02), "Times Left: ");
-			GUI.Label (new Rect (rectLabel03), niceTimeLeft.ToString ());
+			GUI.Label (rectLabel01, "Laps : " + PlayerPrefs.GetInt ("FinishedLap").ToString () + "/" + PlayerPrefs.GetInt ("TotalLap").ToString ());
+			GUI.Label (rectLabel02, "Times Left: ");
+			GUI.Label (rectLabel03, niceTimeLeft);
 
 		}
     }

@@ -89,9 +89,9 @@ public class levelSelect : MonoBehaviour {
 		Rect infoLevelMode = new Rect (0.55f*Screen.width , 0.77f * Screen.height , 0.2f*Screen.width , 0.13f*Screen.height );
 		Rect infoLevelLap = new Rect (0.40f*Screen.width , 0.865f * Screen.height , 0.2f*Screen.width , 0.13f*Screen.height );
 
-		GUI.Label (new Rect (infoLevelName), "Level : " + level_info);
-		GUI.Label (new Rect (infoLevelMode), "Mode : " + mode_info);
-		GUI.Label (new Rect (infoLevelLap), "Laps : " + lap_info);
+		GUI.Label (infoLevelName, "Level : " + level_info);
+		GUI.Label (infoLevelMode, "Mode : " + mode_info);
+		GUI.Label (infoLevelLap, "Laps : " + lap_info);
 
 		Rect BackButton = new Rect (0.01f*Screen.width, 0.84f*Screen.height,0.17f*Screen.width , 0.14f*Screen.height);
 		Rect StartButton = new Rect (0.82f*Screen.width, 0.84f*Screen.height,0.17f*Screen.width , 0.14f*Screen.height);

@@ -293,11 +293,6 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public Rect(Rect source)
-		{
-			this = source;
-		}
-
 		internal bool Contains(float px, float py)
 		{
 			return px >= x && px < x + width && py >= y && py < y + height;
