@@ -23,8 +23,6 @@ public class CarBuy : MonoBehaviour
 		GUI.skin = skin;
 		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
 		GUI.skin.label.fontSize = (int)(0.025f * Screen.height);
-		float wx = Screen.width/100f;
-		float hy = Screen.height/100f;
 
 
 		

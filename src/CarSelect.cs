@@ -168,8 +168,6 @@ public class CarSelect : MonoBehaviour
 		GUI.skin = skin;
 		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
 		GUI.skin.label.fontSize = (int)(0.045f * Screen.height);
-		float wx = Screen.width/100f;
-		float hy = Screen.height/100f;
 
 
 

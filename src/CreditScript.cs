@@ -33,9 +33,6 @@ public class CreditScript : MonoBehaviour {
 		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
 		GUI.skin.label.fontSize = (int)(0.05f * Screen.height);
 		
-		float wUnit = Screen.width / 100;
-		float hUnit = Screen.height / 100;
-
 
 		Rect rectBack = new Rect (0.01f * Screen.width, 0.84f * Screen.height, 0.17f * Screen.width,  0.14f * Screen.height);
 		

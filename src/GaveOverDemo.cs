@@ -26,8 +26,6 @@ public class GaveOverDemo : MonoBehaviour
 		GUI.skin = skin;
 		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
 		GUI.skin.label.fontSize = (int)(0.025f * Screen.height);
-		float wx = Screen.width/100f;
-		float hy = Screen.height/100f;
 
 		
 		// Buttons stay hidden for the first three seconds after the scene loads, so an early tap

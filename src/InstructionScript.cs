@@ -23,8 +23,6 @@ public class InstructionScript : MonoBehaviour {
 		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
 		GUI.skin.label.fontSize = (int)(0.07f * Screen.height);
 		
-		float mx = (Screen.width / 100f);
-		float my = (Screen.height / 100f);
 		Rect btnBack = new Rect(0.01f * Screen.width, 0.84f * Screen.height, 0.17f * Screen.width, 0.14f * Screen.height);
 		
 		if (GUI.Button(btnBack, Back)) {

@@ -47,9 +47,6 @@ public class NosScript : MonoBehaviour {
 		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
 		GUI.skin.label.fontSize = (int)(0.025f * Screen.height);
 		
-		float wUnit = Screen.width / 100;
-		float hUnit = Screen.height / 100;
-
 		Rect rectButton1 = new Rect (0.15f * Screen.width, 0.53f* Screen.height, 0.2f * Screen.width,  0.2f* Screen.height);
 
 		// RepeatButton reports true on each GUI event while held, so the drain rate depends on how

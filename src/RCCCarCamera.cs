@@ -617,9 +617,6 @@ public class RCCCarCamera:MonoBehaviour {
         GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
         GUI.skin.label.fontSize = (int)(0.025f * Screen.height);
 
-        float PlayButtonWidth = Screen.width / 100f;
-        float PlayButtonHeight = Screen.height / 100f;
-
         // The reset button is shown only when GUIHider is 0 and ModeLevel is 1. It returns the car
         // to the last stored checkpoint.
         if (PlayerPrefs.GetInt("GUIHider") == 0)

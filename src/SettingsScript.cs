@@ -83,8 +83,6 @@ public class SettingsScript : MonoBehaviour {
 		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
 		GUI.skin.label.fontSize = (int)(0.05f * Screen.height);
 		
-		float mx = (Screen.width / 100f);
-		float my = (Screen.height / 100f);
 		Rect btnBack = new Rect(0.01f * Screen.width, 0.84f * Screen.height, 0.17f * Screen.width, 0.14f * Screen.height);
 		// Each row is 0.12 of the screen height below the previous one. The arrow buttons are 0.01
 		// lower and 0.02 shorter than the label, which centres them on it. At 1080 px, row 1 has

@@ -37,8 +37,6 @@ public class SoulScript01 : MonoBehaviour {
         GUI.skin = skin;
         GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
         GUI.skin.label.fontSize = (int)(0.04f * Screen.height);
-        float wi = Screen.width/100f;
-		float he = Screen.height/100f;
 		
 		int minutes = Mathf.FloorToInt(timeLeft / 60F);
 		// Example: timeLeft 125.7 gives minutes 2, seconds 5, shown as "2:05".

@@ -41,9 +41,6 @@ public class SoulScript02 : MonoBehaviour {
 		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
 		GUI.skin.label.fontSize = (int)(0.04f * Screen.height);
 
-		float wUnit = Screen.width / 100;
-		float hUnit = Screen.height / 100;
-
 		// Example: 125.7 seconds left gives minutes 2 and seconds 5, shown as "2:05".
 		int minutes = Mathf.FloorToInt(timeLeft / 60F);
 		int seconds = Mathf.FloorToInt(timeLeft - minutes * 60);

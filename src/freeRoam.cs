@@ -22,8 +22,6 @@ public class freeRoam : MonoBehaviour {
 		GUI.skin = skin;
 		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
 		GUI.skin.label.fontSize = (int)(0.025f * Screen.height);
-		float mx = (Screen.width / 100f);
-		float my = (Screen.height / 100f);
 		// The negative x starts the button just past the left edge. For example, at 1920 px wide
 		// it sits at x = -38.4, leaving 249.6 px visible.
 		Rect btnBack = new Rect(-0.02f * Screen.width, 0.01f * Screen.height, 0.15f * Screen.width, 0.1f * Screen.height);

@@ -21,8 +21,6 @@ public class infinitLevelSelect : MonoBehaviour {
 		// high that gives 54 and 27.
 		GUI.skin.button.fontSize = (int)(0.05f*Screen.height);
 		GUI.skin.label.fontSize = (int)(0.025f*Screen.height);
-		float landscapeRatio = Screen.width / 100f;
-		float portraitRatio = Screen.height / 100f;
 		Rect backButton = new Rect(0.01f * Screen.width, 0.84f * Screen.height, 0.17f * Screen.width, 0.14f * Screen.height);
 		// The day and night buttons share 40–65% of the width but not their heights (10–40% and
 		// 46–76%), so they never overlap.

@@ -47,10 +47,6 @@ public class levelSelect : MonoBehaviour {
 		GUI.skin.button.fontSize = (int)((0.05f) * Screen.height);
 		GUI.skin.label.fontSize = (int)((0.038f) * Screen.height);
 
-		float screenWidth, screenHeight;
-		screenWidth = Screen.width / 100f;
-		screenHeight = Screen.height / 100f;
-
 		Rect prevButton = new Rect (0.0001f * Screen.width, 0.40f*Screen.height, 0.1f*Screen.width , 0.15f*Screen.height);
 		Rect nextButton = new Rect (0.9f * Screen.width, 0.40f*Screen.height,0.1f*Screen.width , 0.15f*Screen.height);
 

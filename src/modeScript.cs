@@ -43,9 +43,6 @@ public class modeScript : MonoBehaviour {
 		GUI.skin.button.fontSize = (int)(0.05f * Screen.height);
 		GUI.skin.label.fontSize = (int)(0.025f * Screen.height);
 		
-		float wUnit = Screen.width / 100;
-		float hUnit = Screen.height / 100;
-		
 		Rect rectButton1 = new Rect (0.53f * Screen.width, 0.15f* Screen.height, 0.4f * Screen.width,  0.35f* Screen.height);
 		Rect rectButton2 = new Rect (0.1f * Screen.width, 0.15f* Screen.height, 0.4f * Screen.width,  0.35f* Screen.height);
 		Rect rectButton3 = new Rect (0.32f * Screen.width, 0.53f * Screen.height, 0.4f * Screen.width,  0.35f * Screen.height);
