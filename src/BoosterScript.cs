@@ -11,7 +11,6 @@ public class BoosterScript : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 
 	private float nosBarHealth;
 	private float nosBarX;
-	private float temp;
 	private GameObject[] objects;
 	private float idealFactor = 1;
 
@@ -25,7 +24,6 @@ public class BoosterScript : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 
 		// The bar's starting X scale is both the initial charge and the cap for refilling.
 		nosBarX = nosBar.transform.localScale.x;
-		temp = nosBarX;
 		nosBarHealth = nosBarX;
 		objects = GameObject.FindGameObjectsWithTag ("Player");
 
@@ -73,7 +71,7 @@ public class BoosterScript : MonoBehaviour, IPointerDownHandler, IPointerUpHandl
 
 			}
 
-		} else if (nosBarHealth <= temp) {
+		} else if (nosBarHealth <= nosBarX) {
 			// Refills 1/4000 per frame, 40 times slower than the drain; a full bar of 1 takes
 			// about 4000 frames.
 			nosBarHealth += idealFactor / (40*100);//nos will increase it wf fixed amount

@@ -5,7 +5,6 @@ public class NosScript : MonoBehaviour {
 	public GameObject nosBar;
 	private float nosBarHealth;
 	private float nosBarX;
-	private float temp;
 	public static int NOSup = 0;
 	public GUISkin skin;
 
@@ -17,7 +16,6 @@ public class NosScript : MonoBehaviour {
 
 	
 		nosBarX = nosBar.transform.localScale.x;
-		temp = nosBarX;
 		nosBarHealth = nosBarX;
 	}
 	
@@ -36,7 +34,7 @@ public class NosScript : MonoBehaviour {
 					print("ok");
 			}
 
-		} else if (nosBarHealth <= temp) {
+		} else if (nosBarHealth <= nosBarX) {
 		}
 	
 	}
@@ -60,7 +58,7 @@ public class NosScript : MonoBehaviour {
 
 			}
 
-		} else if (nosBarHealth <= temp) {
+		} else if (nosBarHealth <= nosBarX) {
 
 			// Refill uses the same 1/4000 step and the same cap as BoosterScript.
 			nosBarHealth += (idealFactor / (40*100));//nos will increase it wf fixed amount
