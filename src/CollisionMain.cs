@@ -12,11 +12,11 @@ public class CollisionMain : MonoBehaviour
     int score;
     public GameObject explosionPrefab;
 
-    RCCCarControllerV2 CarSpeed;
+    RCCCarControllerV2 carController;
     GameObject car;
     void Start()
     {
-        // The car reference is resolved in a coroutine, so CarSpeed stays null for at least the
+        // The car reference is resolved in a coroutine, so carController stays null for at least the
         // first second and a matching collision in that window would throw when reading its speed.
         StartCoroutine(GetCarName());
     }
@@ -46,7 +46,7 @@ public class CollisionMain : MonoBehaviour
             // The speed read here is from the car picked in GetCarName, not necessarily the object
             // that was hit. Game over is stored in PlayerPrefs under "InfinitGameOver" and read
             // elsewhere; nothing here clears it.
-            if(CarSpeed.speed > 150)
+            if(carController.speed > 150)
             {
                 PlayerPrefs.SetInt("InfinitGameOver", 1);
             }
@@ -66,7 +66,7 @@ public class CollisionMain : MonoBehaviour
             // Thresholds rise by model: 150 for Car01, 155 for car02 and car03, 160 for car04 and
             // car05, 170 for car06 and car07, 175 for car08 and car09, 180 for car10 and car11.
             // The comparison is strict, so exactly 155 does not end the game.
-            if(CarSpeed.speed > 155)
+            if(carController.speed > 155)
             {
                 PlayerPrefs.SetInt("InfinitGameOver", 1);
             }
@@ -83,7 +83,7 @@ public class CollisionMain : MonoBehaviour
             Vector3 pos = contact.point;
             Instantiate(explosionPrefab,pos, rot);
             
-            if(CarSpeed.speed > 155)
+            if(carController.speed > 155)
             {
                 PlayerPrefs.SetInt("InfinitGameOver", 1);
             }
@@ -100,7 +100,7 @@ public class CollisionMain : MonoBehaviour
             Vector3 pos = contact.point;
             Instantiate(explosionPrefab,pos, rot);
             
-            if(CarSpeed.speed > 160)
+            if(carController.speed > 160)
             {
                 PlayerPrefs.SetInt("InfinitGameOver", 1);
             }
@@ -117,7 +117,7 @@ public class CollisionMain : MonoBehaviour
             Vector3 pos = contact.point;
             Instantiate(explosionPrefab,pos, rot);
             
-            if(CarSpeed.speed > 160)
+            if(carController.speed > 160)
             {
                 PlayerPrefs.SetInt("InfinitGameOver", 1);
             }
@@ -134,7 +134,7 @@ public class CollisionMain : MonoBehaviour
             Vector3 pos = contact.point;
             Instantiate(explosionPrefab,pos, rot);
             
-            if(CarSpeed.speed > 170)
+            if(carController.speed > 170)
             {
                 PlayerPrefs.SetInt("InfinitGameOver", 1);
             }
@@ -151,7 +151,7 @@ public class CollisionMain : MonoBehaviour
             Vector3 pos = contact.point;
             Instantiate(explosionPrefab,pos, rot);
             
-            if(CarSpeed.speed > 170)
+            if(carController.speed > 170)
             {
                 PlayerPrefs.SetInt("InfinitGameOver", 1);
             }
@@ -168,7 +168,7 @@ public class CollisionMain : MonoBehaviour
             Vector3 pos = contact.point;
             Instantiate(explosionPrefab,pos, rot);
             
-            if(CarSpeed.speed > 175)
+            if(carController.speed > 175)
             {
                 PlayerPrefs.SetInt("InfinitGameOver", 1);
             }
@@ -185,7 +185,7 @@ public class CollisionMain : MonoBehaviour
             Vector3 pos = contact.point;
             Instantiate(explosionPrefab,pos, rot);
             
-            if(CarSpeed.speed > 175)
+            if(carController.speed > 175)
             {
                 PlayerPrefs.SetInt("InfinitGameOver", 1);
             }
@@ -202,7 +202,7 @@ public class CollisionMain : MonoBehaviour
             Vector3 pos = contact.point;
             Instantiate(explosionPrefab,pos, rot);
             
-            if(CarSpeed.speed > 180)
+            if(carController.speed > 180)
             {
                 PlayerPrefs.SetInt("InfinitGameOver", 1);
             }
@@ -219,7 +219,7 @@ public class CollisionMain : MonoBehaviour
             Vector3 pos = contact.point;
             Instantiate(explosionPrefab,pos, rot);
             
-            if(CarSpeed.speed > 180)
+            if(carController.speed > 180)
             {
                 PlayerPrefs.SetInt("InfinitGameOver", 1);
             }
@@ -238,63 +238,63 @@ public class CollisionMain : MonoBehaviour
     {
         yield return new WaitForSeconds(1);
         // A missing key reads as 0, so with no saved choice Car01 is used. Values outside 0 to 10
-        // match no branch and leave CarSpeed null.
+        // match no branch and leave carController null.
         if (PlayerPrefs.GetInt("Saved Car") == 0)
         {
             // GameObject.Find returns null if no active object has this name, and the following
             // GetComponent call would then throw.
             car = GameObject.Find("Car01");
-            CarSpeed = car.GetComponent<RCCCarControllerV2>();
+            carController = car.GetComponent<RCCCarControllerV2>();
         }
         else if(PlayerPrefs.GetInt("Saved Car") == 1)
         {
             car = GameObject.Find("car02");
-            CarSpeed = car.GetComponent<RCCCarControllerV2>();
+            carController = car.GetComponent<RCCCarControllerV2>();
         }
         else if(PlayerPrefs.GetInt("Saved Car") == 2)
         {
             car = GameObject.Find("car03");
-            CarSpeed = car.GetComponent<RCCCarControllerV2>();
+            carController = car.GetComponent<RCCCarControllerV2>();
         }
         else if(PlayerPrefs.GetInt("Saved Car") == 3)
         {
             car = GameObject.Find("car04");
-            CarSpeed = car.GetComponent<RCCCarControllerV2>();
+            carController = car.GetComponent<RCCCarControllerV2>();
         }
         else if(PlayerPrefs.GetInt("Saved Car") == 4)
         {
             car = GameObject.Find("car05");
-            CarSpeed = car.GetComponent<RCCCarControllerV2>();
+            carController = car.GetComponent<RCCCarControllerV2>();
         }
         else if(PlayerPrefs.GetInt("Saved Car") == 5)
         {
             car = GameObject.Find("car06");
-            CarSpeed = car.GetComponent<RCCCarControllerV2>();
+            carController = car.GetComponent<RCCCarControllerV2>();
         }
         else if(PlayerPrefs.GetInt("Saved Car") == 6)
         {
             car = GameObject.Find("car07");
-            CarSpeed = car.GetComponent<RCCCarControllerV2>();
+            carController = car.GetComponent<RCCCarControllerV2>();
         }
         else if(PlayerPrefs.GetInt("Saved Car") == 7)
         {
             car = GameObject.Find("car08");
-            CarSpeed = car.GetComponent<RCCCarControllerV2>();
+            carController = car.GetComponent<RCCCarControllerV2>();
         }
         else if(PlayerPrefs.GetInt("Saved Car") == 8)
         {
             car = GameObject.Find("car09");
-            CarSpeed = car.GetComponent<RCCCarControllerV2>();
+            carController = car.GetComponent<RCCCarControllerV2>();
         }
         else if(PlayerPrefs.GetInt("Saved Car") == 9)
         {
             car = GameObject.Find("car10");
-            CarSpeed = car.GetComponent<RCCCarControllerV2>();
+            carController = car.GetComponent<RCCCarControllerV2>();
         }
         else if(PlayerPrefs.GetInt("Saved Car") == 10)
         {
             car = GameObject.Find("car11");
-            CarSpeed = car.GetComponent<RCCCarControllerV2>();
+            carController = car.GetComponent<RCCCarControllerV2>();
         }
     }
     /// <summary>

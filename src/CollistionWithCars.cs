@@ -8,13 +8,13 @@ using UnityEngine.SceneManagement;
 public class CollistionWithCars : MonoBehaviour
 {
 	int score;
-	RCCCarControllerV2 CarSpeed;
+	RCCCarControllerV2 carController;
 	GameObject car;
 	public GameObject bonusPrefab;
 	// Use this for initialization
 	void Start ()
 	{
-		// The player car is looked up one second after Start, so CarSpeed stays null until then.
+		// The player car is looked up one second after Start, so carController stays null until then.
 		StartCoroutine( GetCarName ());
 	}
 	
@@ -31,11 +31,11 @@ public class CollistionWithCars : MonoBehaviour
 		if (hitInfo.name == "Car01" ) {
 
 			// Speed must be strictly above 90, so exactly 90 earns nothing.
-			if (CarSpeed.speed>90) {
+			if (carController.speed>90) {
 				
-				// StopShwoing destroys this copy; the prefab stays for the next pass.
+				// StopShowing destroys this copy; the prefab stays for the next pass.
 				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
-				StartCoroutine( StopShwoing (bonus));
+				StartCoroutine( StopShowing (bonus));
 				// Each qualifying pass adds 20 points and 1 to the counter. For example, three
 				// passes give 60 and 3. GameControllerScriptforinfinit resets both keys in Awake.
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
@@ -47,9 +47,9 @@ public class CollistionWithCars : MonoBehaviour
 		}
 		if (hitInfo.name == "car02" ) {
 			
-			if (CarSpeed.speed>90) {
+			if (carController.speed>90) {
 				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
-				StartCoroutine( StopShwoing (bonus));
+				StartCoroutine( StopShowing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -59,9 +59,9 @@ public class CollistionWithCars : MonoBehaviour
 		}
 		if (hitInfo.name == "car03" ) {
 			
-			if (CarSpeed.speed>90) {
+			if (carController.speed>90) {
 				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
-				StartCoroutine( StopShwoing (bonus));
+				StartCoroutine( StopShowing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -71,9 +71,9 @@ public class CollistionWithCars : MonoBehaviour
 		}
 		if (hitInfo.name == "car04" ) {
 			
-			if (CarSpeed.speed>90) {
+			if (carController.speed>90) {
 				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
-				StartCoroutine( StopShwoing (bonus));
+				StartCoroutine( StopShowing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -83,9 +83,9 @@ public class CollistionWithCars : MonoBehaviour
 		}
 		if (hitInfo.name == "car05" ) {
 			
-			if (CarSpeed.speed>90) {
+			if (carController.speed>90) {
 				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
-				StartCoroutine( StopShwoing (bonus));
+				StartCoroutine( StopShowing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -95,9 +95,9 @@ public class CollistionWithCars : MonoBehaviour
 		}
 		if (hitInfo.name == "car06" ) {
 			
-			if (CarSpeed.speed>90) {
+			if (carController.speed>90) {
 				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
-				StartCoroutine( StopShwoing (bonus));
+				StartCoroutine( StopShowing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -108,9 +108,9 @@ public class CollistionWithCars : MonoBehaviour
 
 		if (hitInfo.name == "car07" ) {
 			
-			if (CarSpeed.speed>90) {
+			if (carController.speed>90) {
 				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
-				StartCoroutine( StopShwoing (bonus));
+				StartCoroutine( StopShowing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -120,9 +120,9 @@ public class CollistionWithCars : MonoBehaviour
 		}
 		if (hitInfo.name == "car08" ) {
 			
-			if (CarSpeed.speed>90) {
+			if (carController.speed>90) {
 				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
-				StartCoroutine( StopShwoing (bonus));
+				StartCoroutine( StopShowing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -132,9 +132,9 @@ public class CollistionWithCars : MonoBehaviour
 		}
 		if (hitInfo.name == "car09" ) {
 			
-			if (CarSpeed.speed>90) {
+			if (carController.speed>90) {
 				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
-				StartCoroutine( StopShwoing (bonus));
+				StartCoroutine( StopShowing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -145,9 +145,9 @@ public class CollistionWithCars : MonoBehaviour
 
 		if (hitInfo.name == "car10" ) {
 			
-			if (CarSpeed.speed>90) {
+			if (carController.speed>90) {
 				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
-				StartCoroutine( StopShwoing (bonus));
+				StartCoroutine( StopShowing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -157,9 +157,9 @@ public class CollistionWithCars : MonoBehaviour
 		}
 		if (hitInfo.name == "car11" ) {
 			
-			if (CarSpeed.speed>90) {
+			if (carController.speed>90) {
 				GameObject bonus=Instantiate(bonusPrefab,transform.position,hitInfo.transform.rotation);
-				StartCoroutine( StopShwoing (bonus));
+				StartCoroutine( StopShowing (bonus));
 				PlayerPrefs.SetInt ("InfinitScore", PlayerPrefs.GetInt ("InfinitScore") + 20);
 				PlayerPrefs.SetInt ("InfinitCarCounter", PlayerPrefs.GetInt ("InfinitCarCounter") + 1);
 				Debug.Log ("Current score : " + PlayerPrefs.GetInt ("InfinitScore")+"      "+PlayerPrefs.GetInt ("InfinitCarCounter") );
@@ -171,49 +171,49 @@ public class CollistionWithCars : MonoBehaviour
 	}
 	/// <summary>
 	/// Maps "Saved Car" 0..10 to Car01, car02 .. car11, and the first name is capitalized
-	/// differently. Any other value leaves CarSpeed null.
+	/// differently. Any other value leaves carController null.
 	/// </summary>
 	IEnumerator GetCarName(){
 		yield return new WaitForSeconds (1.0f);
 		if (PlayerPrefs.GetInt("Saved Car") == 0 ) {
 			car = GameObject.Find ("Car01");
-			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+			carController = car.GetComponent<RCCCarControllerV2> ();
 		}  if (PlayerPrefs.GetInt("Saved Car") == 1 ) {
 			car = GameObject.Find ("car02");
-			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+			carController = car.GetComponent<RCCCarControllerV2> ();
 		} if (PlayerPrefs.GetInt("Saved Car") == 2 ) {
 			car = GameObject.Find ("car03");
-			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+			carController = car.GetComponent<RCCCarControllerV2> ();
 		}if (PlayerPrefs.GetInt("Saved Car") == 3 ) {
 			car = GameObject.Find ("car04");
-			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+			carController = car.GetComponent<RCCCarControllerV2> ();
 		}if (PlayerPrefs.GetInt("Saved Car") == 4 ) {
 			car = GameObject.Find ("car05");
-			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+			carController = car.GetComponent<RCCCarControllerV2> ();
 		}if (PlayerPrefs.GetInt("Saved Car") == 5 ) {
 			car = GameObject.Find ("car06");
-			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+			carController = car.GetComponent<RCCCarControllerV2> ();
 		}if (PlayerPrefs.GetInt("Saved Car") == 6 ) {
 			car = GameObject.Find ("car07");
-			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+			carController = car.GetComponent<RCCCarControllerV2> ();
 		}if (PlayerPrefs.GetInt("Saved Car") == 7 ) {
 			car = GameObject.Find ("car08");
-			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+			carController = car.GetComponent<RCCCarControllerV2> ();
 		}if (PlayerPrefs.GetInt("Saved Car") == 8 ) {
 			car = GameObject.Find ("car09");
-			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+			carController = car.GetComponent<RCCCarControllerV2> ();
 		}if (PlayerPrefs.GetInt("Saved Car") == 9 ) {
 			car = GameObject.Find ("car10");
-			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+			carController = car.GetComponent<RCCCarControllerV2> ();
 		}if (PlayerPrefs.GetInt("Saved Car") == 10 ) {
 			car = GameObject.Find ("car11");
-			CarSpeed = car.GetComponent<RCCCarControllerV2> ();
+			carController = car.GetComponent<RCCCarControllerV2> ();
 		}
 	}
 	/// <summary>
 	/// Waits one second, then destroys the bonus copy that it was given.
 	/// </summary>
-	IEnumerator StopShwoing (GameObject bonus) {
+	IEnumerator StopShowing (GameObject bonus) {
 			yield return new WaitForSeconds(1.0f);
 		Destroy (bonus);
 		}
