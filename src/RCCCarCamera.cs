@@ -546,28 +546,28 @@ public class RCCCarCamera:MonoBehaviour {
 
         // Forward speed in the car's local frame, tripled. Below -2, meaning reversing faster than
         // about 0.67 m/s, the target yaw flips 180° to face the front of the car.
-        float _direction2 = playerRigid.transform.InverseTransformDirection( playerRigid.velocity ).z * 3f;
+        float direction = playerRigid.transform.InverseTransformDirection( playerRigid.velocity ).z * 3f;
 
-        float wantedRotationAngle2 = playerCar.eulerAngles.y;
+        float wantedRotationAngle = playerCar.eulerAngles.y;
 
         float wantedHeight = playerCar.position.y + height;
 
-        float currentRotationAngle2 = transform.eulerAngles.y;
+        float currentRotationAngle = transform.eulerAngles.y;
 
         float currentHeight = transform.position.y;
 
-        if (_direction2 < -2f)
-            wantedRotationAngle2 = playerCar.eulerAngles.y + 180f;
+        if (direction < -2f)
+            wantedRotationAngle = playerCar.eulerAngles.y + 180f;
 
         // Frame-rate scaled easing. LerpAngle takes the short way around 360°, so crossing 0° does
         // not spin the camera.
-        currentRotationAngle2 = Mathf.LerpAngle(currentRotationAngle2, wantedRotationAngle2, rotationDamping * Time.deltaTime);
+        currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
 
 
         currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 
 
-        currentRotation = Quaternion.Euler(0, currentRotationAngle2, 0);
+        currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
 
         if (distanceChange == 1)
         {
@@ -576,19 +576,19 @@ public class RCCCarCamera:MonoBehaviour {
             // height is eased twice per frame.
             transform.position = playerCar.position;
             transform.position -= currentRotation * Vector3.forward * distance;
-            wantedRotationAngle2 = playerCar.eulerAngles.y + 180f;
-            currentRotationAngle2 = Mathf.LerpAngle(currentRotationAngle2, wantedRotationAngle2, rotationDamping * Time.deltaTime);
+            wantedRotationAngle = playerCar.eulerAngles.y + 180f;
+            currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
             currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
-            currentRotation = Quaternion.Euler(0, currentRotationAngle2, 0);
+            currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
         }
         else
         {
             transform.position = playerCar.position;
             transform.position -= currentRotation * Vector3.forward * distance;
-            wantedRotationAngle2 = playerCar.eulerAngles.y + 180f;
-            currentRotationAngle2 = Mathf.LerpAngle(currentRotationAngle2, wantedRotationAngle2, rotationDamping * Time.deltaTime);
+            wantedRotationAngle = playerCar.eulerAngles.y + 180f;
+            currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
             currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
-            currentRotation = Quaternion.Euler(0, currentRotationAngle2, 0);
+            currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
         }
 
         // Height is applied after the horizontal placement, so the damped height replaces the
@@ -622,9 +622,9 @@ public class RCCCarCamera:MonoBehaviour {
         if (PlayerPrefs.GetInt("GUIHider") == 0)
         {
 
-            Rect rect = new Rect(0.01f * Screen.width, 0.01f * Screen.height, 0.07f * Screen.width, 0.09f * Screen.height);
-            Rect rect2 = new Rect(0.01f * Screen.width, 0.2f * Screen.height, 0.08f * Screen.width, 0.12f * Screen.height);
-            if (GUI.Button(rect, pause_Button))
+            Rect pauseRect = new Rect(0.01f * Screen.width, 0.01f * Screen.height, 0.07f * Screen.width, 0.09f * Screen.height);
+            Rect resetRect = new Rect(0.01f * Screen.width, 0.2f * Screen.height, 0.08f * Screen.width, 0.12f * Screen.height);
+            if (GUI.Button(pauseRect, pause_Button))
             {
                 pauseMenuHider = 1;
                 PlayerPrefs.SetInt("GUIHider", 2);
@@ -635,7 +635,7 @@ public class RCCCarCamera:MonoBehaviour {
             }
             if (PlayerPrefs.GetInt("ModeLevel") == 1)
             {
-                if (GUI.Button(rect2, reset_Button))
+                if (GUI.Button(resetRect, reset_Button))
                 {
 
                     playerCar.transform.position = initialPosition;
@@ -651,11 +651,11 @@ public class RCCCarCamera:MonoBehaviour {
 
             showPauseBackground.SetActive(true);
 
-            Rect rect3 = new Rect(0.39f * Screen.width, 0.25f * Screen.height, 0.2f * Screen.width, 0.13f * Screen.height);
-            Rect rect4 = new Rect(0.39f * Screen.width, 0.4f * Screen.height, 0.2f * Screen.width, 0.13f * Screen.height);
-            Rect rect5 = new Rect(0.39f * Screen.width, 0.6f * Screen.height, 0.2f * Screen.width, 0.13f * Screen.height);
+            Rect resumeRect = new Rect(0.39f * Screen.width, 0.25f * Screen.height, 0.2f * Screen.width, 0.13f * Screen.height);
+            Rect restartRect = new Rect(0.39f * Screen.width, 0.4f * Screen.height, 0.2f * Screen.width, 0.13f * Screen.height);
+            Rect exitRect = new Rect(0.39f * Screen.width, 0.6f * Screen.height, 0.2f * Screen.width, 0.13f * Screen.height);
 
-            if (GUI.Button(rect3, resume_Button))
+            if (GUI.Button(resumeRect, resume_Button))
             {
 
                 print("Resume pressed!");
@@ -672,7 +672,7 @@ public class RCCCarCamera:MonoBehaviour {
 
             }
 
-            if (GUI.Button(rect4, restart_Button))
+            if (GUI.Button(restartRect, restart_Button))
             {
 
                 // The scene to open is passed through LevelNameToLoad, and the loading scene reads
@@ -707,7 +707,7 @@ public class RCCCarCamera:MonoBehaviour {
                 }
             }
 
-            if (GUI.Button(rect5, exit_Button))
+            if (GUI.Button(exitRect, exit_Button))
             {
 
                 if (PlayerPrefs.GetInt("ModeLevel") == 1)
