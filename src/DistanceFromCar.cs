@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class DistanceFromCar : MonoBehaviour {
-	WaypointFollow2 fac01;
+	WaypointFollow2 waypointFollow;
 	public Transform other;
 	public Transform car01;
 	public Transform car02;
@@ -21,7 +21,7 @@ public class DistanceFromCar : MonoBehaviour {
 	/// unassigned, and Update then fails on other.position.
 	/// </summary>
 	void Awake(){
-		fac01 = GetComponent<WaypointFollow2>();
+		waypointFollow = GetComponent<WaypointFollow2>();
 
 		if (PlayerPrefs.GetInt ("Saved Car") == 0) {
 			other = car01;
@@ -71,9 +71,9 @@ public class DistanceFromCar : MonoBehaviour {
 	/// </summary>
 	void LateUpdate () {
 		if (dist < 130) {
-			fac01.enabled = true;
+			waypointFollow.enabled = true;
 		} else {
-			fac01 .enabled = false;
+			waypointFollow .enabled = false;
 		}
 	}
 }

@@ -15,7 +15,7 @@ public class FencyCameraScript : MonoBehaviour {
 
 	private Animation camanim;
 
-	private Text ScoreText;
+	private Text countdownText;
     public GameObject TextWindow;
     public GameObject textcountshow;
 
@@ -42,7 +42,7 @@ public class FencyCameraScript : MonoBehaviour {
 		op1.GetComponent<Rigidbody>().Sleep();
 		op2.GetComponent<Rigidbody>().Sleep();
 		op3.GetComponent<Rigidbody>().Sleep();
-        ScoreText = TextWindow.GetComponent<Text>();
+        countdownText = TextWindow.GetComponent<Text>();
     }
 
 	void Start () {
@@ -67,16 +67,16 @@ public class FencyCameraScript : MonoBehaviour {
         yield return new WaitForSeconds(1f);
         textcountshow.SetActive(true);
         audio.PlayOneShot(beep);
-        ScoreText.text = "3";
+        countdownText.text = "3";
         yield return new WaitForSeconds(1f);
         audio.PlayOneShot(beep);
-        ScoreText.text = "2";
+        countdownText.text = "2";
         yield return new WaitForSeconds(1f);
         audio.PlayOneShot(beep);
-        ScoreText.text = "1";
+        countdownText.text = "1";
         yield return new WaitForSeconds(1f);
         audio.PlayOneShot(tung);
-        ScoreText.text = "Let's go!";
+        countdownText.text = "Let's go!";
         yield return new WaitForSeconds(1f);
         textcountshow.SetActive(false);
         controll.SetActive(true);

@@ -17,17 +17,17 @@ public class RCCCarCameraConfig : MonoBehaviour {
 	
 	void OnEnable () {
 
-		Camera _temp = Camera.main;
+		Camera mainCamera = Camera.main;
 		
 		// Camera.main returns null when no camera is tagged MainCamera, and in that case nothing
 		// is applied.
-		if ( _temp == null )
+		if ( mainCamera == null )
 			return;
 			
-		if ( _temp.GetComponent<RCCCarCamera>() ){
+		if ( mainCamera.GetComponent<RCCCarCamera>() ){
 
-			_temp.GetComponent<RCCCarCamera>().distance = distance;
-			_temp.GetComponent<RCCCarCamera>().height = height;
+			mainCamera.GetComponent<RCCCarCamera>().distance = distance;
+			mainCamera.GetComponent<RCCCarCamera>().height = height;
 		
 		}
 	
