@@ -77,14 +77,14 @@ public class CarSelect : MonoBehaviour
 	public GameObject canvas4;
 
 	public GameObject AddManager;
-	GoogleMobileAdsDemoScript gadd;
+	GoogleMobileAdsDemoScript ads;
 
 
 
 
 	void Awake()
 	{
-		gadd = AddManager.GetComponent<GoogleMobileAdsDemoScript>();
+		ads = AddManager.GetComponent<GoogleMobileAdsDemoScript>();
 
 		audio = GetComponent<AudioSource>();
 		
@@ -186,7 +186,7 @@ public class CarSelect : MonoBehaviour
 		Rect carpriceWindow = new Rect(0.73f*Screen.width, 0.86f*Screen.height, 0.3f*Screen.width, 0.1f*Screen.height);
 		Rect MoneyWindow = new Rect(0.001f*Screen.width, 0.015f*Screen.height, 0.3f*Screen.width, 0.1f*Screen.height);
 
-		Rect BuyWidow = new Rect(0.3f*Screen.width, 0.25f*Screen.height, 0.35f*Screen.width, 0.2f*Screen.height);
+		Rect BuyMessageWindow = new Rect(0.3f*Screen.width, 0.25f*Screen.height, 0.35f*Screen.width, 0.2f*Screen.height);
 		Rect YesWindow = new Rect(0.3f*Screen.width, 0.5f*Screen.height, 0.15f*Screen.width, 0.1f*Screen.height);
 		Rect NoWindow = new Rect(0.5f*Screen.width, 0.5f*Screen.height, 0.15f*Screen.width, 0.1f*Screen.height);
 		Rect CloseWindow = new Rect(0.4f*Screen.width, 0.5f*Screen.height, 0.15f*Screen.width, 0.1f*Screen.height);
@@ -253,7 +253,7 @@ public class CarSelect : MonoBehaviour
 
 					// The banner is removed before leaving. startgame requests a new one when the
 					// garage reopens.
-					gadd.destroyBanner();
+					ads.destroyBanner();
 					showBuyWindow = 0;
 					Application.LoadLevelAsync("rselectlevel");
 					
@@ -265,7 +265,7 @@ public class CarSelect : MonoBehaviour
 
 			if (GUI.Button(bckWindow,Back))
 			{
-				gadd.destroyBanner();
+				ads.destroyBanner();
 
 				print("Back Button Pressed!");
 				// TimeCounter hides the garage one second later, leaving time for the camera
@@ -314,11 +314,11 @@ public class CarSelect : MonoBehaviour
 				BuyBackground.SetActive(true);
 				if(haveCash == 1)
 				{
-					GUI.Label(BuyWidow, CarbuyText);
+					GUI.Label(BuyMessageWindow, CarbuyText);
 				}
 				else
 				{
-					GUI.Label(BuyWidow,"You don't have enough money to buy this car!");
+					GUI.Label(BuyMessageWindow,"You don't have enough money to buy this car!");
 				}
 
 				if(haveCash == 1)
@@ -364,8 +364,8 @@ public class CarSelect : MonoBehaviour
 	/// </summary>
 	public void startgame()
 	{
-		gadd.showAddfromAnother();
-		gadd.RequestBannerFromOther();
+		ads.showAddfromAnother();
+		ads.RequestBannerFromOther();
 		print("Started!");
 		
 		showBuyWindow = 0;

@@ -20,8 +20,8 @@ public class SettingsScript : MonoBehaviour {
 	/// </summary>
 	private int quality;
 	private string ControlName = "UI BUTTONS";
-	private string SettingsName = "HIGH";
-	private string EffectlName = "ON";
+	private string QualityName = "HIGH";
+	private string EffectName = "ON";
 	private string EngineSoundName = "ON";
 	private string GameSoundName = "ON";
 	// Use this for initialization
@@ -37,20 +37,20 @@ public class SettingsScript : MonoBehaviour {
 		print ("Tilt : "+PlayerPrefs.GetInt ("TiltOn"));
 
 		if (PlayerPrefs.GetInt ("QualityS") == 0) {
-			SettingsName = "HIGH";
+			QualityName = "HIGH";
 		} else if (PlayerPrefs.GetInt ("QualityS") == 1) {
-			SettingsName = "MEDIUM";
+			QualityName = "MEDIUM";
 			quality = 1;
 		} else if (PlayerPrefs.GetInt ("QualityS") == 2) {
-			SettingsName = "LOW";
+			QualityName = "LOW";
 			quality = 2;
 		}
 		print ("Quality : "+PlayerPrefs.GetInt ("QualityS"));
 
 		if (PlayerPrefs.GetInt ("SoundEffectOff") == 0) {
-			EffectlName = "ON";
+			EffectName = "ON";
 		} else if (PlayerPrefs.GetInt ("SoundEffectOff") == 1) {
-			EffectlName = "OFF";
+			EffectName = "OFF";
 		}
 		print ("Sound : "+PlayerPrefs.GetInt ("SoundEffectOff"));
 
@@ -104,7 +104,7 @@ public class SettingsScript : MonoBehaviour {
 		Rect btn2 = new Rect(0.4f * Screen.width, 0.25f * Screen.height, 0.08f * Screen.width, 0.1f * Screen.height);
 		Rect btn2b = new Rect(0.75f * Screen.width, 0.25f * Screen.height, 0.08f * Screen.width, 0.1f * Screen.height);
 		
-		GUI.Label (btnLabel2, SettingsName);
+		GUI.Label (btnLabel2, QualityName);
 		if (GUI.Button(btn2, qDown)) {
 			// A lower index means higher quality, so the "down" arrow moves toward HIGH.
 			if(quality > 0){
@@ -125,17 +125,17 @@ public class SettingsScript : MonoBehaviour {
 		Rect btn3 = new Rect(0.4f * Screen.width, 0.37f * Screen.height, 0.08f * Screen.width, 0.1f * Screen.height);
 		Rect btn3b = new Rect(0.75f * Screen.width, 0.37f * Screen.height, 0.08f * Screen.width, 0.1f * Screen.height);
 		
-		GUI.Label (btnLabel3, EffectlName);
+		GUI.Label (btnLabel3, EffectName);
 		// These are not toggles: the left arrow always stores 0 (ON) and the right always stores 1
 		// (OFF). The key name means 1 is off.
 		if (GUI.Button(btn3, efDown)) {
 			PlayerPrefs.SetInt ("SoundEffectOff", 0);
-			EffectlName = "ON";
+			EffectName = "ON";
 			print(PlayerPrefs.GetInt ("SoundEffectOff"));
 		}
 		if (GUI.Button(btn3b, efUP)) {
 			PlayerPrefs.SetInt ("SoundEffectOff", 1);
-			EffectlName = "OFF";
+			EffectName = "OFF";
 			print(PlayerPrefs.GetInt ("SoundEffectOff"));
 		}
 		
@@ -203,15 +203,15 @@ public class SettingsScript : MonoBehaviour {
 		// other than 0, 1 or 2 changes nothing.
 		if (quality == 0) {
 			PlayerPrefs.SetInt ("QualityS", 0);
-			SettingsName = "HIGH";
+			QualityName = "HIGH";
 			QualitySettings.currentLevel = QualityLevel.Fantastic;
 		} else if (quality == 1) {
 			PlayerPrefs.SetInt ("QualityS", 1);
-			SettingsName = "MEDIUM";
+			QualityName = "MEDIUM";
 			QualitySettings.currentLevel = QualityLevel.Beautiful;
 		} else if (quality == 2) {
 			PlayerPrefs.SetInt ("QualityS", 2);
-			SettingsName = "LOW";
+			QualityName = "LOW";
 			QualitySettings.currentLevel = QualityLevel.Fast;
 		}
 

@@ -73,25 +73,25 @@ public class carreerToLevel : MonoBehaviour {
 
 	void LevelLoad(){
 
-		string tempLoadLevel01 = string.Empty;
+		string levelToLoad = string.Empty;
 
 		// Values outside 0 to 3 leave the name empty, and that empty name is still stored before
 		// the loading scene opens.
 		if (PlayerPrefs.GetInt ("Saved Level") == 0) {
-			tempLoadLevel01 = "level01";
+			levelToLoad = "level01";
 		
 		} if (PlayerPrefs.GetInt ("Saved Level") == 1) {
-			tempLoadLevel01 = "level02";
+			levelToLoad = "level02";
 			
 		} if (PlayerPrefs.GetInt ("Saved Level") == 2) {
-			tempLoadLevel01 = "level03";
+			levelToLoad = "level03";
 			
 		} if (PlayerPrefs.GetInt ("Saved Level") == 3) {
-			tempLoadLevel01 = "level04";
+			levelToLoad = "level04";
 			
 		}
 	
-		PlayerPrefs.SetString("LevelNameToLoad", tempLoadLevel01);
+		PlayerPrefs.SetString("LevelNameToLoad", levelToLoad);
 		Application.LoadLevelAsync ("loadinglevel");
 
 	}
