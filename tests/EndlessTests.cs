@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 31 to 33: the endless mode.</summary>
+/// <summary>The endless mode.</summary>
 public class EndlessTests : EngineTest
 {
 	static CollistionWithCars Traffic(string name, GameObject bonus)

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 18: the garage, the menus and the loading scene.</summary>
+/// <summary>The garage, the menus and the loading scene.</summary>
 public class MenuTests : EngineTest
 {
 	CarSelect garage;

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 19 to 30: the career race.</summary>
+/// <summary>The career race.</summary>
 public class RaceTests : EngineTest
 {
 	class Race
